@@ -1,0 +1,14 @@
+using UnityEngine;
+using ArabicSupport;
+
+public class SetArabicTextExample : MonoBehaviour {
+	public string text;
+	void Start () {
+		// Shows the raw and the fixed string side by side, with tashkeel and Hindu digits both
+		// off.
+		gameObject.GetComponent<GUIText>().text="This sentence (wrong display):\n"+text+"\n\nWill appear correctly as:\n"+ArabicFixer.Fix(text, false, false);
+
+	}
+	void Update() {
+	}
+}
