@@ -11,6 +11,7 @@ public class MakeIconsNice : MonoBehaviour {
 	public Transform exitButton;
 	public Transform startMenuLayout;
 	public Transform pauseMenu;
+	public Transform gameScreen;
 	public Transform[] languageIcon;
 	/// <summary>
 	/// Index of the currently bright flag; stays 0 if no icon name matches the saved language.
@@ -75,6 +76,7 @@ public class MakeIconsNice : MonoBehaviour {
 						if(SettingsFromPause.settingsFromPause == true){
 							SettingsFromPause.settingsFromPause = false;
 							pauseMenu.gameObject.SetActive(true);
+							gameScreen.gameObject.SetActive(true);
 							CloseLayouts.showedLayout[3] = true;
 							CloseLayouts.showedLayout[11] = false;
 

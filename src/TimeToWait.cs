@@ -70,9 +70,8 @@ public class TimeToWait : MonoBehaviour {
             {
                 if (time > 0)
                 {
-					// Pads seconds with a zero, but values from 10 up to 11 also take this path,
-					// so 10 seconds shows as 0x:010.
-					if( time%60 > 10){
+					// Pads seconds below 10 with a zero.
+					if( time%60 >= 10){
 						timer.GetComponent<TextMesh>().text = "0" + (int)time/60 + ":" + (int)time%60;
 					}
 					else{
