@@ -101,6 +101,7 @@ public static class Game
 		return true;
 	}
 
+	/// <summary>The open keyboard gets the text and is done, then two frames run.</summary>
 	public static bool Type(string text)
 	{
 		if (!Engine.TypeText(text))
@@ -108,6 +109,7 @@ public static class Game
 			Console.WriteLine("no keyboard is open");
 			return false;
 		}
+		Engine.Frame();
 		Engine.Frame();
 		return true;
 	}

@@ -374,6 +374,9 @@ public static class Scenes
 
 		// END OF THE MATCH
 		main.whoWon = Text("WhoWon", end, 0, 1, "");
+		TextLayer front = main.whoWon.gameObject.AddComponent<TextLayer>();
+		front.NazivLayera = "Front";
+		front.sortingOrder = 10;
 		RematchMultiplayer rematch = end.gameObject.AddComponent<RematchMultiplayer>();
 		rematch.endgameScreen = end;
 		rematch.startMenu = startMenu;
@@ -557,7 +560,7 @@ public static class Scenes
 		privacyList.granica_ = 1.2f;
 		for (int i = 0; i < 4; i++)
 		{
-			Localized("Privacy Line " + (i + 1), privacyList.objekat_koji_se_pomera, 0, 4.2f - 0.8f * i, 64 + i);
+			Localized("Privacy Line " + (i + 1), privacyList.objekat_koji_se_pomera, 0, privacyList.granica_ + 2.2f - 0.8f * i, 64 + i);
 		}
 
 		Localized("Credits Title", credits, 0, 4.3f, 38);
