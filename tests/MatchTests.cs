@@ -100,6 +100,8 @@ public class MatchTests : GameTest
 		Renderer front = Game.Find("WhoWon").GetComponent<Renderer>();
 		Assert.Equal("Front", front.sortingLayerName);
 		Assert.Equal(11, front.sortingOrder);
+		Game.Back();
+		Assert.False(Shows("EndScreen"));
 	}
 
 	[Fact]
@@ -144,6 +146,9 @@ public class MatchTests : GameTest
 		Assert.Equal("8", Text("Player1Score"));
 		Assert.Equal("0", Text("Player2Score"));
 		Assert.Equal("Africa", Text("Final Solution Text"));
+		Tap("EndExit");
+		Assert.False(Shows("EndScreen"));
+		Assert.True(Shows("GameScreen"));
 	}
 
 	[Fact]
@@ -177,6 +182,7 @@ public class MatchTests : GameTest
 		Assert.False(Shows("StartMenu"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Rematch"));
 		Assert.Equal("Ana", Text("Player1Name"));
+		Assert.Single(Engine.Objects, o => o.name == "Singleton");
 		WinWithTheFinal();
 		Assert.DoesNotContain("CallCommercials", Printed());
 		Assert.Equal(3, PlayerPrefs.GetInt("LEFTTOPLAY"));
@@ -205,5 +211,7 @@ public class MatchTests : GameTest
 		Assert.True(Shows("DoYouLike"));
 		Assert.False(Shows("EndScreen"));
 		Assert.Equal(4, PlayerPrefs.GetInt("TELLUSWHY"));
+		Game.Back();
+		Assert.False(Shows("DoYouLike"));
 	}
 }

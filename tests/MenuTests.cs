@@ -62,6 +62,9 @@ public class MenuTests : GameTest
 		ToStartMenu();
 		Tap("TwoPlayers");
 		Assert.True(Shows("WatchVideo"));
+		Game.Back();
+		Assert.False(Shows("WatchVideo"));
+		Tap("TwoPlayers");
 		Assert.False(Shows("GameScreen"));
 		Assert.Equal("09:55", Text("WaitTimer"));
 		Tap("WatchVideoButton");
