@@ -46,9 +46,9 @@ public static class Scenes
 		return go.transform;
 	}
 
-	static Transform Picture(string name, Transform parent, float x, float y)
+	static Transform Picture(string name, Transform parent, float x, float y, float z = 0)
 	{
-		Transform t = Node(name, parent, x, y);
+		Transform t = Node(name, parent, x, y, z);
 		t.gameObject.AddComponent<SpriteRenderer>();
 		return t;
 	}
@@ -104,7 +104,7 @@ public static class Scenes
 		LoadingScreenScript loading = screen.gameObject.AddComponent<LoadingScreenScript>();
 		loading.logo = Sprites("LogoEnglish", "LogoFrench");
 		loading.logoHolder = Picture("LoadingLogo", screen, 0, 2.5f);
-		Transform bar = Picture("LoaderBar", screen, -2.2f, -2, 0);
+		Transform bar = Picture("LoaderBar", screen, -2.2f, -2);
 		bar.localScale = new Vector3(0, 1, 1);
 		loading.loaderBar = bar;
 		loading.tmp = bar;
@@ -115,13 +115,6 @@ public static class Scenes
 		loader.AddComponent<LoaderForScene>().loader_bar = bar;
 		loader.SetActive(false);
 		loading.loaderForScene = loader;
-	}
-
-	static Transform Picture(string name, Transform parent, float x, float y, float z)
-	{
-		Transform t = Node(name, parent, x, y, z);
-		t.gameObject.AddComponent<SpriteRenderer>();
-		return t;
 	}
 
 	static void BuildGame()

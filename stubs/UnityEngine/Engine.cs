@@ -322,7 +322,7 @@ namespace UnityEngine
 						b.awoken = true;
 						Call(b, "Awake");
 					}
-					if (shouldLive && !b.live && go.activeInHierarchy && b.enabled)
+					if (shouldLive && !b.live)
 					{
 						b.live = true;
 						Call(b, "OnEnable");
