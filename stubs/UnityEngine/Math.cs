@@ -64,11 +64,6 @@ namespace UnityEngine
 		{
 			return HashCode.Combine(x, y, z);
 		}
-
-		public override string ToString()
-		{
-			return "(" + x.ToString("F2") + ", " + y.ToString("F2") + ", " + z.ToString("F2") + ")";
-		}
 	}
 
 	public struct Bounds

@@ -128,20 +128,17 @@ namespace UnityEngine
 
 	public enum TextAnchor
 	{
-		UpperLeft,
-		MiddleCenter
+		UpperLeft
 	}
 
 	public enum TextAlignment
 	{
-		Left,
-		Center
+		Left
 	}
 
 	public enum FontStyle
 	{
-		Normal,
-		Bold
+		Normal
 	}
 
 	public class TextMesh : Component
