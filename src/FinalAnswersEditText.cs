@@ -36,8 +36,8 @@ public class FinalAnswersEditText : MonoBehaviour
     public PlaySounds pSounds;
     /// <summary>
     /// Set once a wrong answer has been handled for the current keyboard result, so the penalty,
-    /// sound and turn switch run only once while keyboard.done stays true across frames; every new
-    /// keyboard opening clears it.
+    /// sound and turn switch run only once; the judged keyboard is dropped, and every new keyboard
+    /// opening clears it.
     /// </summary>
     bool prosaoKrozOvoGovno=false;
 
@@ -534,6 +534,7 @@ public class FinalAnswersEditText : MonoBehaviour
                         }
                 }
             }
+            keyboard = null;
         }
     }
 }

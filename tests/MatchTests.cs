@@ -63,6 +63,11 @@ public class MatchTests : GameTest
 		Assert.Equal("0", Text("Player1Score"));
 		Assert.Equal(4, Opened());
 		Assert.True(Shows("Player2Playing"));
+		Printed();
+		Tap("Column B");
+		Assert.True(Shows("OpenAtLeastOne"));
+		Assert.DoesNotContain("sound: WrongAnswerSound", Printed());
+		Assert.True(Shows("Player2Playing"));
 	}
 
 	[Fact]
@@ -90,11 +95,14 @@ public class MatchTests : GameTest
 	{
 		StartMatch();
 		WinWithTheFinal();
+		Game.Wait(0.5f);
+		string printed = Printed();
+		Assert.Equal(3, printed.Split("sound: RightAnswerSound").Length);
 		Assert.True(Shows("EndScreen"));
 		Assert.Equal("60", Text("Player1Score"));
 		Assert.Equal("PLAYER 1 WON! \n REMATCH?", Text("WhoWon"));
 		Assert.Equal(16, Opened());
-		Assert.Contains("sound: WinSound", Printed());
+		Assert.Contains("sound: WinSound", printed);
 		Assert.Equal(4, PlayerPrefs.GetInt("LEFTTOPLAY"));
 		Game.Wait(0.1f);
 		Renderer front = Game.Find("WhoWon").GetComponent<Renderer>();

@@ -134,10 +134,10 @@ namespace UnityEngine
 			keysUp.Add(key);
 		}
 
-		/// <summary>The open keyboard gets the text and is done. False when no keyboard was opened.</summary>
+		/// <summary>The open keyboard gets the text and is done. False when none is open or it is already done.</summary>
 		public static bool TypeText(string text)
 		{
-			if (Keyboard == null)
+			if (Keyboard == null || Keyboard.done)
 			{
 				return false;
 			}

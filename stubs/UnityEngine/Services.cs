@@ -203,7 +203,10 @@ namespace UnityEngine
 		public void Play()
 		{
 			isPlaying = true;
-			Console.WriteLine("sound: " + name);
+			if (AudioListener.volume > 0)
+			{
+				Console.WriteLine("sound: " + name);
+			}
 		}
 
 		public void Stop()
