@@ -46,6 +46,7 @@ public class AboutScript : MonoBehaviour {
             var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
 
+            tempTransform = null;
             if (Physics.Raycast(ray, out hit))
             {
                 if(hit.transform != null)

@@ -32,6 +32,7 @@ public class AnimateButtonClicks : MonoBehaviour {
             var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
 
+            tempTransform = null;
             if (Physics.Raycast(ray, out hit))
             {
                 if(hit.transform != null)

@@ -26,6 +26,7 @@ public class AnimateButtonClicksQuickFix : MonoBehaviour {
             var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
 
+            tempTransform = null;
             if (Physics.Raycast(ray, out hit))
             {
                 if (hit.transform != null)

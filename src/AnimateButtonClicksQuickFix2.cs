@@ -25,6 +25,7 @@ public class AnimateButtonClicksQuickFix2 : MonoBehaviour {
             var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
 
+            tempTransform = null;
             if (Physics.Raycast(ray, out hit))
             {
                 if (hit.transform != null)

@@ -22,6 +22,7 @@ public class AskBeforeHomeScript : MonoBehaviour {
             var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
 
+            tempTransform = null;
             if (Physics.Raycast(ray, out hit))
             {
                 if(hit.transform != null)

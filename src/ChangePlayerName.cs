@@ -36,6 +36,7 @@ public class ChangePlayerName : MonoBehaviour {
             var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
 
+            tempTransform = null;
             if (Physics.Raycast(ray, out hit))
             {
                 if(hit.transform != null)
@@ -124,6 +125,10 @@ public class ChangePlayerName : MonoBehaviour {
         if (Keyboard.isSupported)
         {
             UpaliTastaturu();
+        }
+        else
+        {
+            Time.timeScale = 1;
         }
 
     }

@@ -39,6 +39,7 @@ public class Click : MonoBehaviour
 
             RaycastHit LaserHit;
 
+            tempTransform = null;
             if (Physics.Raycast(CameraRay, out LaserHit))
             {
                 if (LaserHit.transform != null)

@@ -29,6 +29,7 @@ public class CountDownTimer : MonoBehaviour
             RaycastHit rayHitPoint;
 
 
+            tempTransform = null;
             if (Physics.Raycast(laserFromCamera, out rayHitPoint))
             {
                 if (rayHitPoint.transform != null)

@@ -54,6 +54,7 @@ public class CreditsScroll : MonoBehaviour
 
             RaycastHit LaserHit;
 
+            tempTransform = null;
             if (Physics.Raycast(CameraRay, out LaserHit))
             {
                 if (LaserHit.transform != null)

@@ -30,6 +30,7 @@ public class DoULikeThisGame : MonoBehaviour {
 
             RaycastHit LaserHit;
 
+            tempTransform = null;
             if (Physics.Raycast(cameraRay, out LaserHit))
             {
                 if (LaserHit.transform != null)

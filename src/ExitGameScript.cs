@@ -31,6 +31,7 @@ public class ExitGameScript : MonoBehaviour
 
             RaycastHit LaserHit;
 
+            tempTransform = null;
             if (Physics.Raycast(cameraRay, out LaserHit))
             {
                 if (LaserHit.transform != null)

@@ -83,6 +83,7 @@ public class FinalAnswersEditText : MonoBehaviour
         {
             Ray ray1 = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit1;
+            tempTransform = null;
             if (Physics.Raycast(ray1, out hit1) && hit1.transform != null)
             {
                 tempTransform = hit1.transform;
@@ -181,6 +182,11 @@ public class FinalAnswersEditText : MonoBehaviour
                                                     MainScript.s_finishedFinal = true;
                                                     MainScript.s_timeOver = true;
                                                     finalAllFinalPrejebotina.GetChild(0).GetComponent<TextMesh>().text = MainScript.s_Finals[4].ChildNodes[0].InnerText.ToString();
+                                                    if(PlayerPrefs.GetString("language","Engleski")=="Arapski")
+                                                    {
+                                                        finalAllFinalPrejebotina.GetChild(0).GetComponent<TextMesh>().text=
+                                                            ArabicFixer.Fix(finalAllFinalPrejebotina.GetChild(0).GetComponent<TextMesh>().text);
+                                                    }
 
                                                 }
                                             }

@@ -34,6 +34,7 @@ public class HowToPlayExtra : MonoBehaviour
         {
             Ray ray1 = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit1;
+            tempTransform = null;
             if (Physics.Raycast(ray1, out hit1) && hit1.transform != null)
             {
                 tempTransform = hit1.transform;

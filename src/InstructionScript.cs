@@ -26,6 +26,7 @@ public class InstructionScript : MonoBehaviour
         {
             Ray ray1 = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit1;
+            tempTransform = null;
             if (Physics.Raycast(ray1, out hit1) && hit1.transform != null)
             {
                 tempTransform = hit1.transform;

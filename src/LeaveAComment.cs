@@ -25,6 +25,7 @@ public class LeaveAComment : MonoBehaviour {
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
 
+            tempTransform = null;
             if (Physics.Raycast(ray, out hit) && hit.transform != null)
             {
                 tempTransform = hit.transform;

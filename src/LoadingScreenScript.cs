@@ -62,6 +62,7 @@ public class LoadingScreenScript : MonoBehaviour {
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
 
+            tempTransform = null;
             if (Physics.Raycast(ray, out hit) && hit.transform != null)
             {
                 tempTransform = hit.transform;

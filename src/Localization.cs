@@ -307,6 +307,11 @@ public class Localization : MonoBehaviour {
 					backgroundTxt.GetComponent<TextMesh>().font = thaiFont;
 					backgroundTxt.GetComponent<TextMesh>().GetComponent<Renderer>().material = ThaiMat;
 				}
+				else if (language == languages[3] || language == "Grcki") // Ruski ili Grcki
+				{
+					backgroundTxt.GetComponent<TextMesh>().font = Russian;
+					backgroundTxt.GetComponent<TextMesh>().GetComponent<Renderer>().material = RussianMat;
+				}
 				else
 				{
 					backgroundTxt.GetComponent<TextMesh>().font = StandardFont;

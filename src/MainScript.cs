@@ -197,6 +197,7 @@ public class MainScript : MonoBehaviour
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			
+			tempTransform = null;
 			if(Physics.Raycast(ray, out hit)) 
 			{
 				if(hit.transform != null)
@@ -1563,7 +1564,7 @@ public class MainScript : MonoBehaviour
 			whoWon.text = PlayerPrefs.GetString("Player1","PLAYER 1")+" је победио! \n Реванш?";
 			break;
 		case 14:
-			whoWon.text = PlayerPrefs.GetString("Player1","PLAYER 1")+" је победио! \n Реванш?";
+			whoWon.text = PlayerPrefs.GetString("Player1","PLAYER 1")+" je pobijedio! \n Revanš?";
 			break;
 		case 15:
 			whoWon.text = PlayerPrefs.GetString("Player1","PLAYER 1")+"获胜! \n 再次比赛?";
@@ -1621,7 +1622,7 @@ public class MainScript : MonoBehaviour
 			whoWon.text = PlayerPrefs.GetString("Player2","PLAYER 2")+" је победио! \n Реванш?";
 			break;
 		case 14:
-			whoWon.text = PlayerPrefs.GetString("Player2","PLAYER 2")+" је победио! \n Реванш?";
+			whoWon.text = PlayerPrefs.GetString("Player2","PLAYER 2")+" je pobijedio! \n Revanš?";
 			break;
 		case 15:
 			whoWon.text = PlayerPrefs.GetString("Player2","PLAYER 2")+"获胜! \n 再次比赛?";

@@ -49,6 +49,7 @@ public class MakeIconsNice : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0)){
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
+			tempTransform = null;
 			if(Physics.Raycast(ray, out hit)){
 
 				if(hit.transform!= null){

@@ -87,10 +87,11 @@ public class NewTutorialScript : MonoBehaviour
         {
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
+            tempTransform = null;
             if (Physics.Raycast(ray, out hit))
             {
-                // tempTransform keeps the last pressed object. A release on that same object later
-                // can still count as a tap.
+                // tempTransform is the object under this press; a press that misses every collider
+                // leaves it empty.
                 if (hit.transform != null) tempTransform = hit.transform;
             }
         }
@@ -107,6 +108,7 @@ public class NewTutorialScript : MonoBehaviour
                         Debug.Log("KLICK KLICK KLICK");
                         rez2dKamera2 = hit.transform.name;
                         changeNamePressed = true;
+                        PlayerPrefs.SetString("Player123", editText.text);
                         KlikNa2DObjekat(rez2dKamera2);
 						A1.transform.localScale = new Vector3(0.64f, 0.64f,1f);
                     }
@@ -278,8 +280,8 @@ public class NewTutorialScript : MonoBehaviour
         }
 
         // The name label follows the keyboard text while typing. When the keyboard text is empty,
-        // the current label is saved under "Player123" and read back, so the label never shows
-        // blank.
+        // the label saved under "Player123" when the rename began is read back, so the label never
+        // shows blank.
         if ((keyboard != null) && (changeNamePressed))
         {
             if (keyboard.text != string.Empty)
@@ -288,7 +290,6 @@ public class NewTutorialScript : MonoBehaviour
             }
             else
             {
-                PlayerPrefs.SetString("Player123", editText.text);
                 editText.text = PlayerPrefs.GetString("Player123", "PLAYER 1");
             }
            
@@ -353,6 +354,8 @@ public class NewTutorialScript : MonoBehaviour
                 // new fill.
                 if (PlayerPrefs.GetString("language", "Engleski") == "Arapski")
                 {
+                    AFinalText.text = ArabicFixer.Fix(AFinalText.text);
+                    falseA.text = AFinalText.text;
                     oterFields[0].GetChild(0).GetChild(0).GetComponent<TextMesh>().text = ArabicFixer.Fix(oterFields[0].GetChild(0).GetChild(0).GetComponent<TextMesh>().text);
                     oterFields[1].GetChild(0).GetChild(0).GetComponent<TextMesh>().text = ArabicFixer.Fix(oterFields[1].GetChild(0).GetChild(0).GetComponent<TextMesh>().text);
                     oterFields[2].GetChild(0).GetChild(0).GetComponent<TextMesh>().text = ArabicFixer.Fix(oterFields[2].GetChild(0).GetChild(0).GetComponent<TextMesh>().text);

@@ -23,6 +23,7 @@ public class OpenCreditsLinks : MonoBehaviour {
 		{
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
+			tempTransform = null;
 			if (Physics.Raycast (ray, out hit))   {
 				if (hit.transform != null){
 					tempTransform = hit.transform;
@@ -35,8 +36,8 @@ public class OpenCreditsLinks : MonoBehaviour {
 			RaycastHit hit;
 			if (Physics.Raycast (ray, out hit))   {
 
-				// tempTransform keeps its last value when a press misses every collider, so a
-				// release on a link that was also the previous press target still opens it.
+				// tempTransform is empty when the press missed every collider, so a release on a
+				// link opens it only after a press on that link.
 				if (hit.transform == tempTransform)
 				{
 					// texts must hold at least 27 entries in this order; a shorter array throws

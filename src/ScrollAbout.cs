@@ -44,6 +44,7 @@ public class ScrollAbout : MonoBehaviour {
 			keyPressed = true;
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
+			tempTransform = null;
 			if (Physics.Raycast (ray, out hit))   { 
 				if (hit.transform != null){
 					tempTransform = hit.transform;

@@ -28,6 +28,7 @@ public class SettingsFromPause : MonoBehaviour {
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
+			tempTransform = null;
 			if (Physics.Raycast(ray, out hit)) {
 				if (hit.transform != null){
 					tempTransform = hit.transform;

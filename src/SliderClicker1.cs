@@ -356,9 +356,10 @@ public class SliderClicker1 : MonoBehaviour {
 				else {
 					
 					// Motion ends when speed drops under 0.15 inside the limits; the object is
-					// placed exactly on the target.
+					// placed exactly on the target, kept within the limits.
 					brzina_kretanja = 0;
 					bool_prst_gore = false;
+					krajnja_pozicija_objekta_koji_se_pomera.y = Mathf.Clamp(krajnja_pozicija_objekta_koji_se_pomera.y, levo_kraj, desno_kraj);
 					
 					if(objekat_koji_se_pomera.localPosition != krajnja_pozicija_objekta_koji_se_pomera)
 					{

@@ -337,10 +337,11 @@ public class SliderClicker2 : MonoBehaviour
                 }
                 else
                 {
-                    // Inside the range: stop settling and set the exact target so easing leaves no
-                    // leftover fraction.
+                    // Inside the range: stop settling and set the exact target, kept within the
+                    // ends, so easing leaves no leftover fraction.
                     brzina_kretanja = 0;
                     bool_prst_gore = false;
+                    krajnja_pozicija_objekta_koji_se_pomera.y = Mathf.Clamp(krajnja_pozicija_objekta_koji_se_pomera.y, levo_kraj, desno_kraj);
                     if (objekat_koji_se_pomera.localPosition != krajnja_pozicija_objekta_koji_se_pomera)
                     {
                         objekat_koji_se_pomera.localPosition = krajnja_pozicija_objekta_koji_se_pomera;

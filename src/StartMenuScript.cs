@@ -202,6 +202,7 @@ public class StartMenuScript: MonoBehaviour {
         {
             Ray raycast = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
+            tempTransform = null;
             if (Physics.Raycast(raycast, out hit))
             {
                 if (hit.transform != null)

@@ -21,6 +21,7 @@ public class TellUsWhy : MonoBehaviour {
         {
             Ray raycast = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
+            tempTransform = null;
             if (Physics.Raycast(raycast, out hit))
             {
                 if (hit.transform != null)

@@ -103,6 +103,7 @@ public class TimeToWait : MonoBehaviour {
         {
             Ray raycast = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
+            tempTransform = null;
             if (Physics.Raycast(raycast, out hit))
             {
                 if (hit.transform != null)

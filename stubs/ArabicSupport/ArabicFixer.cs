@@ -37,7 +37,7 @@ namespace ArabicSupport
 			bool hasArabic = false;
 			foreach (char c in str)
 			{
-				if (Row(c) >= 0)
+				if (IsArabic(c))
 					hasArabic = true;
 			}
 			if (!hasArabic)

@@ -127,6 +127,11 @@ namespace UnityEngine
 			return Math.Abs(f);
 		}
 
+		public static float Clamp(float value, float min, float max)
+		{
+			return value < min ? min : value > max ? max : value;
+		}
+
 		public static float Clamp01(float value)
 		{
 			return value < 0 ? 0 : value > 1 ? 1 : value;
